@@ -24,6 +24,7 @@ namespace Singal_Form_Search_Tool
                 languageComboBox.Items.Add(item);
             }
             languageComboBox.SelectedItem = SelectLanguages.GetSelectedShowLanguage(SelectLanguages.GetSelectedLanguage());
+            //选好当前语言后再挂上事件，打开窗口时不改写所选语言
             languageComboBox.SelectedIndexChanged += new EventHandler(languageComboBox_SelectedIndexChanged);
             SelectLanguages.SetAplicationLanguage(this);
         }
