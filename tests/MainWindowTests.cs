@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Singal_Form_Search_Tool.Tests
 {
-    // Drives the real Main window under Xvfb, with the camera stand-in (stubs/cameras.txt) answering on port 10000.
+    // Drives the real Main window under Xvfb, with the camera stand-in (stubs/CameraStandIn/cameras.txt) answering on port 10000.
     public class MainWindowTests : IDisposable
     {
         private readonly CameraStandIn standIn = new CameraStandIn("cameras.txt");
@@ -36,6 +36,15 @@ namespace Singal_Form_Search_Tool.Tests
         private void Type(string name, string text)
         {
             Get<TextBox>(name).Text = text;
+        }
+
+        private static string SearchCaptionOfANewWindow()
+        {
+            using (Main next = new Main())
+            {
+                next.Show();
+                return next.Controls.Find("searchButton", true)[0].Text;
+            }
         }
 
         private string Status
@@ -125,11 +134,7 @@ namespace Singal_Form_Search_Tool.Tests
             languages.SelectedItem = "简体中文";
             Assert.Equal("搜索", Get<Button>("searchButton").Text);
             Assert.Equal("摄像机搜索工具", main.Text);
-            using (Main next = new Main())
-            {
-                next.Show();
-                Assert.Equal("搜索", next.Controls.Find("searchButton", true)[0].Text);
-            }
+            Assert.Equal("搜索", SearchCaptionOfANewWindow());
 
             languages.SelectedItem = "English";
             Assert.Equal("Search", Get<Button>("searchButton").Text);
@@ -143,11 +148,7 @@ namespace Singal_Form_Search_Tool.Tests
             try
             {
                 Assert.False(File.Exists("Languages/fr.xml"));
-                using (Main next = new Main())
-                {
-                    next.Show();
-                    Assert.Equal("Search", next.Controls.Find("searchButton", true)[0].Text);
-                }
+                Assert.Equal("Search", SearchCaptionOfANewWindow());
             }
             finally
             {
