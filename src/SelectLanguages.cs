@@ -129,9 +129,9 @@ namespace Singal_Form_Search_Tool
 				{
 					XmlNode aNameNode = xn.SelectSingleNode("@name");
 					XmlNode bTextNode = xn.SelectSingleNode("@text");
-					if (aNameNode != null)
+					if (aNameNode != null && bTextNode != null)
 					{
-						hashtable.Add(aNameNode.InnerText.ToLower(), bTextNode.InnerText);
+						hashtable[aNameNode.InnerText.ToLower()] = bTextNode.InnerText;
 					}
 				}
 				catch (FormatException)
