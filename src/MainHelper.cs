@@ -21,13 +21,15 @@ namespace Singal_Form_Search_Tool
             // instead of propagating.
             try
             {
-                Ping ping = new Ping();
-                // Waits at most 250 ms, and only a Success status counts as reachable.
-                PingReply reply = ping.Send(ip.ToString(), 250);
-                if (reply.Status == IPStatus.Success)
-                    return true;
-                else 
-                    return false;
+                using (Ping ping = new Ping())
+                {
+                    // Waits at most 250 ms, and only a Success status counts as reachable.
+                    PingReply reply = ping.Send(ip.ToString(), 250);
+                    if (reply.Status == IPStatus.Success)
+                        return true;
+                    else 
+                        return false;
+                }
             }
             catch { return false; }
         }
