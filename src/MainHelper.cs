@@ -1,9 +1,10 @@
 /*
  * Validates typed IPv4 addresses and subnet masks, pings hosts, and does address arithmetic.
- * Validation first applies a regex and then checks octet ranges. The arithmetic, low-range
- * skipping and subnet test all convert addresses to a 32-bit number held in a long with IPToLong,
- * work on the bits, and turn the result back into an address with LongToIP. Stepping through
- * addresses wraps inside the last octet, so results stay in the same /24 block.
+ * Validation first applies a regex and then checks octet ranges, and for a subnet mask that its
+ * one-bits are contiguous. The arithmetic, low-range skipping and subnet test all convert
+ * addresses to a 32-bit number held in a long with IPToLong, work on the bits, and turn the result
+ * back into an address with LongToIP. Stepping through addresses wraps inside the last octet, so
+ * results stay in the same /24 block.
  */
 using System;
 
@@ -64,8 +65,10 @@ namespace Singal_Form_Search_Tool
 
                 if (rangeIP.Length == 4 || rangeIP.Length == 6)
                 {
+                    // The one-bits of a mask are contiguous, so its inverse is of the form 0...01...1.
+                    long inverted = 0xFFFFFFFF ^ ((long.Parse(rangeIP[0]) << 24) + (long.Parse(rangeIP[1]) << 16) + (long.Parse(rangeIP[2]) << 8) + long.Parse(rangeIP[3]));
                     if (int.Parse(rangeIP[0]) < 256 && int.Parse(rangeIP[1]) < 256 &&
-                       int.Parse(rangeIP[2]) < 256 && int.Parse(rangeIP[3]) < 256)
+                       int.Parse(rangeIP[2]) < 256 && int.Parse(rangeIP[3]) < 256 && (inverted & (inverted + 1)) == 0)
                         return true;
                     else
                         return false;
