@@ -13,28 +13,26 @@ namespace Singal_Form_Search_Tool
             string ipString = null;
             for (int i = 0; i < ipByte.Length; i++)
             {
-                byte tmp = ipByte[i];
-                int tmpInt = tmp;
                 if (i != 0)
                 {
                     ipString += ".";
                 }
-                ipString += tmpInt;
+                ipString += ipByte[i];
             }
             return IPAddress.Parse(ipString);
         }
         public static int GetPort(byte[] contentByte, int startIndex)
         {
-            byte[] porByte = new byte[2];
-            porByte[0] = contentByte[startIndex + 1];
-            porByte[1] = contentByte[startIndex];
-            return BitConverter.ToUInt16(porByte, 0);
+            byte[] portByte = new byte[2];
+            portByte[0] = contentByte[startIndex + 1];
+            portByte[1] = contentByte[startIndex];
+            return BitConverter.ToUInt16(portByte, 0);
         }
         public static string GetStringUTF8(byte[] contentByte, int startIndex)
         {
-            byte[] sn = new byte[14];
-            Array.Copy(contentByte, startIndex, sn, 0, 14);
-            return Encoding.GetEncoding("utf-8").GetString(sn);
+            byte[] stringByte = new byte[14];
+            Array.Copy(contentByte, startIndex, stringByte, 0, 14);
+            return Encoding.GetEncoding("utf-8").GetString(stringByte);
         }
         public static bool GetDHCPStatus(byte[] contentByte)
         {
