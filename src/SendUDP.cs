@@ -30,21 +30,20 @@ namespace Singal_Form_Search_Tool
             b.CopyTo(c, a.Length);
             return c;
         }
-        public static void SendUDPMessageByMultipleWithByte(Socket udpSocket, short operateCodeShort, byte[] cententMessage)
+        public static void SendUDPMessageByMultipleWithByte(Socket udpSocket, short operateCodeShort, byte[] contentMessage)
         {
             byte[] mo_i = System.Text.Encoding.ASCII.GetBytes("MO_I");
             byte[] operateCode = BitConverter.GetBytes(operateCodeShort);
             byte[] reserved1 = new byte[1];
             byte[] reserved2 = new byte[8];
-            int lenInt = cententMessage.Length;
-            byte[] len = BitConverter.GetBytes(lenInt);
+            byte[] len = BitConverter.GetBytes(contentMessage.Length);
             byte[] reserved3 = new byte[4];
-            SendUDPMessageNoPort(udpSocket, Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(mo_i, operateCode), reserved1), reserved2), len), reserved3), cententMessage));
+            SendUDPMessageNoPort(udpSocket, Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(mo_i, operateCode), reserved1), reserved2), len), reserved3), contentMessage));
         }
 
         public static void SendSetIPUDPMessage(Socket udpSocket, byte[] id, string username, string password, string ip, string subnetmask, string gateway, string dns, int port)
         {
-            byte[] bb = new byte[4] { 0, 0, 0, 1 };
+            byte[] header = new byte[4] { 0, 0, 0, 1 };
             byte[] dhcp = new byte[26];
             byte[] useBytes = System.Text.Encoding.ASCII.GetBytes(username);
             byte[] passwdBytes = System.Text.Encoding.ASCII.GetBytes(password);
@@ -52,10 +51,9 @@ namespace Singal_Form_Search_Tool
             byte[] subnetmaskByte = GetIPAddressArrary(subnetmask);
             byte[] gatewayByte = GetIPAddressArrary(gateway);
             byte[] dnsByte = GetIPAddressArrary(dns);
-            short aNewPort = System.Net.IPAddress.HostToNetworkOrder((short)port);
-            byte[] portBytes = BitConverter.GetBytes(aNewPort);
-            byte[] tmpByte = Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(bb, id), dhcp), ipByte), subnetmaskByte), gatewayByte), dnsByte);
-            byte[] finalByte = Combain2ByteArray(tmpByte, portBytes);
+            short networkOrderPort = System.Net.IPAddress.HostToNetworkOrder((short)port);
+            byte[] portBytes = BitConverter.GetBytes(networkOrderPort);
+            byte[] finalByte = Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(Combain2ByteArray(header, id), dhcp), ipByte), subnetmaskByte), gatewayByte), dnsByte), portBytes);
             System.Array.Copy(useBytes, 0, finalByte, 17, useBytes.Length);
             System.Array.Copy(passwdBytes, 0, finalByte, 30, passwdBytes.Length);
             SendUDPMessageByMultipleWithByte(udpSocket, 2, finalByte);
@@ -66,9 +64,7 @@ namespace Singal_Form_Search_Tool
             string[] ipList = ip.Split(new char[] { '.' });
             for (int i = 0; i < 4; i++)
             {
-                int tmpInt = int.Parse(ipList[i]);
-                byte tmpByte = (byte)tmpInt;
-                ipByte[i] = tmpByte;
+                ipByte[i] = (byte)int.Parse(ipList[i]);
             }
             return ipByte;
         }
