@@ -128,8 +128,8 @@ namespace Singal_Form_Search_Tool
         private List<IPAddress> GetIPAddressFromNetworkInterface(NetworkInterface netInterface)
         {
             List<IPAddress> ipAddresses = new List<IPAddress>();
-            IPInterfaceProperties ccc = netInterface.GetIPProperties();
-            UnicastIPAddressInformationCollection InformationCollection = ccc.UnicastAddresses;
+            IPInterfaceProperties ipProperties = netInterface.GetIPProperties();
+            UnicastIPAddressInformationCollection InformationCollection = ipProperties.UnicastAddresses;
             foreach (UnicastIPAddressInformation UnicastIPInformation in InformationCollection)
             {
                 if (UnicastIPInformation.Address.AddressFamily == AddressFamily.InterNetwork)
@@ -143,8 +143,8 @@ namespace Singal_Form_Search_Tool
         private List<IPAddress> GetSubnetMaskFromNetworkInterface(NetworkInterface netInterface)
         {
             List<IPAddress> subnetMasks = new List<IPAddress>();
-            IPInterfaceProperties ccc = netInterface.GetIPProperties();
-            UnicastIPAddressInformationCollection InformationCollection = ccc.UnicastAddresses;
+            IPInterfaceProperties ipProperties = netInterface.GetIPProperties();
+            UnicastIPAddressInformationCollection InformationCollection = ipProperties.UnicastAddresses;
             foreach (UnicastIPAddressInformation UnicastIPInformation in InformationCollection)
             {
                 if (UnicastIPInformation.Address.AddressFamily == AddressFamily.InterNetwork)
@@ -158,13 +158,13 @@ namespace Singal_Form_Search_Tool
         private List<IPAddress> GetGatewayFromNetworkInterface(NetworkInterface netInterface)
         {
             List<IPAddress> ipAddresses = new List<IPAddress>();
-            IPInterfaceProperties ccc = netInterface.GetIPProperties();
-            GatewayIPAddressInformationCollection InformationCollection = ccc.GatewayAddresses;
-            foreach (GatewayIPAddressInformation UnicastIPInformation in InformationCollection)
+            IPInterfaceProperties ipProperties = netInterface.GetIPProperties();
+            GatewayIPAddressInformationCollection InformationCollection = ipProperties.GatewayAddresses;
+            foreach (GatewayIPAddressInformation gatewayInformation in InformationCollection)
             {
-                if (UnicastIPInformation.Address.AddressFamily == AddressFamily.InterNetwork && UnicastIPInformation.Address.ToString() != "0.0.0.0")
+                if (gatewayInformation.Address.AddressFamily == AddressFamily.InterNetwork && gatewayInformation.Address.ToString() != "0.0.0.0")
                 {
-                    ipAddresses.Add(UnicastIPInformation.Address);
+                    ipAddresses.Add(gatewayInformation.Address);
                 }
             }
             return ipAddresses;
@@ -172,13 +172,13 @@ namespace Singal_Form_Search_Tool
         private List<IPAddress> GetDNSFromNetworkInterface(NetworkInterface netInterface)
         {
             List<IPAddress> ipAddresses = new List<IPAddress>();
-            IPInterfaceProperties ccc = netInterface.GetIPProperties();
-            IPAddressCollection InformationCollection = ccc.DnsAddresses;
-            foreach (IPAddress UnicastIPInformation in InformationCollection)
+            IPInterfaceProperties ipProperties = netInterface.GetIPProperties();
+            IPAddressCollection InformationCollection = ipProperties.DnsAddresses;
+            foreach (IPAddress dnsAddress in InformationCollection)
             {
-                if (UnicastIPInformation.AddressFamily == AddressFamily.InterNetwork)
+                if (dnsAddress.AddressFamily == AddressFamily.InterNetwork)
                 {
-                    ipAddresses.Add(UnicastIPInformation);
+                    ipAddresses.Add(dnsAddress);
                 }
             }
             if (ipAddresses.Count == 0)
@@ -217,43 +217,43 @@ namespace Singal_Form_Search_Tool
             ip = IPAddress.Parse("0.0.0.0");
             subnetmask = IPAddress.Parse("255.255.255.0");
             gateway = IPAddress.Parse("0.0.0.0");
-            IPAddress tmp = new IPAddress(0);
-            List<IPAddress> iplist = new List<IPAddress>();
+            IPAddress commonGateway = new IPAddress(0);
+            List<IPAddress> gatewaylist = new List<IPAddress>();
             foreach (NetworkInterface ni in interfaces)
             {
-                iplist.AddRange(GetGatewayFromNetworkInterface(ni));
+                gatewaylist.AddRange(GetGatewayFromNetworkInterface(ni));
             }
-            if (iplist.Count == 0)
+            if (gatewaylist.Count == 0)
             {
                 return false;
             }
-            else if (iplist.Count == 1)
+            else if (gatewaylist.Count == 1)
             {
-                tmp = iplist[0];
+                commonGateway = gatewaylist[0];
             }
-            for (int i = 0; i < iplist.Count - 1; i++)
+            for (int i = 0; i < gatewaylist.Count - 1; i++)
             {
-                if (!iplist[i].Equals(iplist[i + 1]))
+                if (!gatewaylist[i].Equals(gatewaylist[i + 1]))
                 {
                     return false;
                 }
-                tmp = iplist[i];
+                commonGateway = gatewaylist[i];
             }
             for (int i = 0; i < interfaces.Count; i++)
             {
-                List<IPAddress> tmplist = GetGatewayFromNetworkInterface(interfaces[i]);
-                List<IPAddress> tmpiplist=GetIPAddressFromNetworkInterface(interfaces[i]);
-                List<IPAddress> temsubnetmasklist=GetSubnetMaskFromNetworkInterface(interfaces[i]);
+                List<IPAddress> interfaceGatewaylist = GetGatewayFromNetworkInterface(interfaces[i]);
+                List<IPAddress> interfaceIPlist=GetIPAddressFromNetworkInterface(interfaces[i]);
+                List<IPAddress> interfaceSubnetmasklist=GetSubnetMaskFromNetworkInterface(interfaces[i]);
 
-                if (tmplist.Count > 0 && tmplist[0].Equals(tmp))
+                if (interfaceGatewaylist.Count > 0 && interfaceGatewaylist[0].Equals(commonGateway))
                 {
-                    gateway = tmp;
-                    for (int j = 0; j < tmpiplist.Count; j++)
+                    gateway = commonGateway;
+                    for (int j = 0; j < interfaceIPlist.Count; j++)
                     {
-                        if (IsInTheSameSubnet(tmpiplist[j], temsubnetmasklist[j], tmp))
+                        if (IsInTheSameSubnet(interfaceIPlist[j], interfaceSubnetmasklist[j], commonGateway))
                         {
-                            ip = tmpiplist[j];
-                            subnetmask = temsubnetmasklist[j];
+                            ip = interfaceIPlist[j];
+                            subnetmask = interfaceSubnetmasklist[j];
                         }
                     }
                 }
