@@ -20,13 +20,13 @@ namespace Singal_Form_Search_Tool
 			xmlDocument.Load(reader);
 			XmlNode documentElement = xmlDocument.DocumentElement;
 			XmlNode xmlNode = documentElement.SelectSingleNode("DefaultLanguage");
-			string s2 = "en";
+			string defaultLanguage = "en";
 			if (xmlNode != null)
 			{
-				s2 = xmlNode.InnerText;
+				defaultLanguage = xmlNode.InnerText;
 			}
 			reader.Close();
-			return s2;
+			return defaultLanguage;
 		}
 		
 		public static string GetSelectedLanguage()
@@ -37,13 +37,13 @@ namespace Singal_Form_Search_Tool
 			xmlDocument.Load(reader);
 			XmlNode documentElement = xmlDocument.DocumentElement;
 			XmlNode xmlNode = documentElement.SelectSingleNode("SelectedLanguage");
-			string tlng = "en";
+			string selectedLanguage = "en";
 			if (xmlNode != null)
 			{
-				tlng = xmlNode.InnerText;
+				selectedLanguage = xmlNode.InnerText;
 			}
 			reader.Close();
-			return tlng;
+			return selectedLanguage;
 		}
 		
 		public static void SetSelectedLanguage(string lang)
@@ -109,8 +109,8 @@ namespace Singal_Form_Search_Tool
 			Hashtable hashtable = new Hashtable();
 			XmlTextReader xmlReader;
 
-			FileInfo txtloi = new FileInfo("Languages/" + lang + ".xml");
-			if (!txtloi.Exists)
+			FileInfo languageFile = new FileInfo("Languages/" + lang + ".xml");
+			if (!languageFile.Exists)
 			{
 				xmlReader = new XmlTextReader("Languages/" + ReadDefaultLanguage() + ".xml");
 			}
@@ -127,11 +127,11 @@ namespace Singal_Form_Search_Tool
 			{
 				try
 				{
-					XmlNode aNameNode = xn.SelectSingleNode("@name");
-					XmlNode bTextNode = xn.SelectSingleNode("@text");
-					if (aNameNode != null && bTextNode != null)
+					XmlNode nameNode = xn.SelectSingleNode("@name");
+					XmlNode textNode = xn.SelectSingleNode("@text");
+					if (nameNode != null && textNode != null)
 					{
-						hashtable[aNameNode.InnerText.ToLower()] = bTextNode.InnerText;
+						hashtable[nameNode.InnerText.ToLower()] = textNode.InnerText;
 					}
 				}
 				catch (FormatException)
@@ -153,11 +153,11 @@ namespace Singal_Form_Search_Tool
 				{
 					if(control.GetType()==typeof(Panel))
 					{
-						GetSubControls(control.Controls,hashtable);
+						SetSubControlsLanguage(control.Controls,hashtable);
 					}
 					if (control.GetType() == typeof(GroupBox))
 					{
-						GetSubControls(control.Controls, hashtable);
+						SetSubControlsLanguage(control.Controls, hashtable);
 					}
 					if (hashtable.Contains(control.Name.ToLower()))
 					{
@@ -187,17 +187,17 @@ namespace Singal_Form_Search_Tool
 			{
 			}
 		}
-		private static void GetSubControls(Control.ControlCollection controls, Hashtable table)
+		private static void SetSubControlsLanguage(Control.ControlCollection controls, Hashtable table)
 		{
 			foreach (Control control in controls)
 			{
 				if (control.GetType() == typeof(Panel))
 				{
-					GetSubControls(control.Controls, table);
+					SetSubControlsLanguage(control.Controls, table);
 				}
 				if (control.GetType() == typeof(GroupBox))
 				{
-					GetSubControls(control.Controls, table);
+					SetSubControlsLanguage(control.Controls, table);
 				}
 				if (table.Contains(control.Name.ToLower()))
 				{
